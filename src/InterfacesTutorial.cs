@@ -74,17 +74,17 @@ public class InterfacesTutorial : MonoBehaviour
     }
 
     /// <summary>
-    /// 0 shows the draw prompt, 1 the eject prompt, any other value hides both.
+    /// 1 shows the draw prompt, 0 the eject prompt, any other value hides both.
     /// </summary>
     public void ManusearPipeta(int acao)
     {
         switch(acao)
         {
-            case 0:
+            case 1:
                 ejetar.SetActive(false);
                 pipetar.SetActive(true);
                 break;
-            case 1:
+            case 0:
                 ejetar.SetActive(true);
                 pipetar.SetActive(false);
                 break;
