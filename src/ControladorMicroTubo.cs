@@ -179,6 +179,7 @@ public class ControladorMicroTubo : MonoBehaviour
                     microtubo[Personagem.microtubo.GetComponent<MicroTubo>().GetEtiqueta()].Desequipar();
                     Personagem.itemEquipado = false;
                     Personagem.objetoEquipado = string.Empty;
+                    objMicrotuboMao.SetActive(false);
                     objMicrotuboExterno[Personagem.microtubo.GetComponent<MicroTubo>().GetEtiqueta()].SetActive(true);
                     objMicrotuboExterno[Personagem.microtubo.GetComponent<MicroTubo>().GetEtiqueta()].GetComponent<trigger>().SetAlvo(false);
                     indiceMicrotuboEquipado = -1;
