@@ -10,18 +10,11 @@ namespace UnityEngine
         public string name;
 
         /// <summary>
-        /// Removes an object from the scene, or a component from its object.
+        /// Removes an object from the scene.
         /// </summary>
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject objeto)
-            {
-                Cena.objetos.Remove(objeto);
-            }
-            else if (obj is Component componente)
-            {
-                componente.gameObject.componentes.Remove(componente);
-            }
+            Cena.objetos.Remove(obj as GameObject);
         }
     }
 
