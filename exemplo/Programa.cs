@@ -19,7 +19,15 @@ public static class Programa
         string linha;
         while (!Application.encerrou && (linha = Console.ReadLine()) != null)
         {
-            Executar(linha);
+            // A mistyped argument says so, and the game goes on.
+            try
+            {
+                Executar(linha);
+            }
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+            {
+                Console.WriteLine("comando inválido: " + linha);
+            }
         }
     }
 
