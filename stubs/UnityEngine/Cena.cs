@@ -43,7 +43,7 @@ namespace UnityEngine
                 iniciou = false;
                 foreach (MonoBehaviour script in Scripts())
                 {
-                    if (!script.iniciado && script.gameObject.activeSelf && objetos.Contains(script.gameObject))
+                    if (!script.iniciado && script.gameObject.activeSelf)
                     {
                         script.iniciado = true;
                         iniciou = true;
@@ -53,7 +53,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour script in Scripts())
             {
-                if (script.iniciado && script.gameObject.activeSelf && objetos.Contains(script.gameObject))
+                if (script.iniciado && script.gameObject.activeSelf)
                 {
                     ChamarMetodo(script, "Update");
                 }

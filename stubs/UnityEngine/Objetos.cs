@@ -10,11 +10,13 @@ namespace UnityEngine
         public string name;
 
         /// <summary>
-        /// Removes an object from the scene.
+        /// Removes an object from the scene; its scripts stop with it.
         /// </summary>
         public static void Destroy(Object obj)
         {
-            Cena.objetos.Remove(obj as GameObject);
+            GameObject objeto = (GameObject)obj;
+            objeto.SetActive(false);
+            Cena.objetos.Remove(objeto);
         }
     }
 
