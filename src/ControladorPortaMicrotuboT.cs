@@ -22,15 +22,13 @@ public class ControladorPortaMicrotuboT : MonoBehaviour
         bancoTexturas = gameObject.GetComponent<BancoTexturasTutorial>();
         luz = GameObject.FindGameObjectWithTag("LuzC");
         portaMicrotubo = GameObject.FindGameObjectWithTag("portaMicrotubo");
-        // FindGameObjectsWithTag returns objects in no guaranteed order, so the liquids are sorted
-        // by name to line up with the tube indices.
+        // FindGameObjectsWithTag returns objects in no guaranteed order, so the liquids and the
+        // tubes are both sorted by name to line up by index.
         liquidos = GameObject.FindGameObjectsWithTag("liquidoMt");
         portaMicrotubo.AddComponent<trigger>();
-        microtubos3d = GameObject.FindGameObjectsWithTag("ex");
+        microtubos3d = Ordena(GameObject.FindGameObjectsWithTag("ex"));
         microtubos = new MicroTuboTutorial[microtubos3d.Length];
         liquidos = Ordena(liquidos);
-        // Only the liquids are sorted, not the tubes themselves, so the tubes' scene order must
-        // match the sorted liquid names.
         for (int i = 0; i < microtubos3d.Length; i++) {
             microtubos[i] = microtubos3d[i].AddComponent<MicroTuboTutorial>();
             microtubos3d[i].AddComponent<trigger>();

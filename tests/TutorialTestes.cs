@@ -152,6 +152,18 @@ public class TutorialTestes
         }
         Jogar("toca ponteira Solucao;clique 1");
         Assert.False(S<PipetaTutorial>("pipetaMao").ContemLiquido());
+        // The tubes line up with their liquids by name, whatever order the scene gives them in.
+        UnityEngine.Cena.construtor = nome =>
+        {
+            Cenas.Construir(nome);
+            GameObject tubo = O("microtubo1");
+            UnityEngine.Cena.objetos.Remove(tubo);
+            UnityEngine.Cena.objetos.Add(tubo);
+        };
+        Jogar("cena Tutorial;" + pegarPipeta + ";toca ponteira Solucao;clique 1;separa ponteira Solucao;toca ponteira microtubo1;quadros 1");
+        Assert.Equal("Microtubo 1", Texto("InterfacesTutorial.microtuboTexto"));
+        Jogar("clique 0");
+        Assert.Equal("BancoTexturasTutorial.materiais[1]", Material("liquido1"));
     }
 
     [Fact]
