@@ -16,7 +16,7 @@ public class Personagem : MonoBehaviour
         if (travarMouse)
         {
             Cursor.lockState = CursorLockMode.None;
-            Cursor.visible = false;
+            Cursor.visible = true;
             Time.timeScale = 0;
         }
         else

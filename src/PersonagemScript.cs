@@ -34,7 +34,7 @@ public class PersonagemScript : MonoBehaviour
         if (travarMouse)
         {
             Cursor.lockState = CursorLockMode.None;
-            Cursor.visible = false;
+            Cursor.visible = true;
             Time.timeScale = 0;
         }
         else

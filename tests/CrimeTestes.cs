@@ -62,6 +62,7 @@ public class CrimeTestes
         Assert.Equal(1, Avaliador.qtCliquesMenu);
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
+        Assert.True(Cursor.visible);
         Assert.True(Ativo("InterfacesCrime.secoes[0]"));
         Jogar("tecla Tab;quadros 1");
         Assert.True(Avaliador.leuSaibaMaisInteiroCrime);

@@ -242,6 +242,7 @@ public class LaboratorioTestes
         Assert.True(Ativo("Menu.painelMenu"));
         Assert.Equal(1, Avaliador.qtCliquesMenu);
         Assert.Equal(0, Time.timeScale);
+        Assert.True(Cursor.visible);
         Jogar("tecla Tab;quadros 1");
         Assert.Equal(1, Avaliador.qtCliquesSaibaMais);
         Assert.True(Ativo("Menu.secoes[1]"));
