@@ -152,8 +152,8 @@ public class PersonagemTutorial : MonoBehaviour
     }
 
     /// <summary>
-    /// objetoAtivo keeps SetActive from being called every frame. Switching straight from one tool
-    /// to the other skips the hide branch, so both tools stay visible.
+    /// objetoAtivo keeps SetActive from being called every frame. A tool is shown only while it is
+    /// hidden, and the other one is hidden with it, so switching straight between them works too.
     /// </summary>
     private void AtivarObjetos()
     {
@@ -163,14 +163,16 @@ public class PersonagemTutorial : MonoBehaviour
             pipetaMao.SetActive(false);
             objetoAtivo = false;
         }
-        else if (objetoEquipado == "microtubo" && !objetoAtivo)
+        else if (objetoEquipado == "microtubo" && !microtuboMao.activeSelf)
         {
+            pipetaMao.SetActive(false);
             microtuboMao.SetActive(true);
             objetoAtivo = true;
         }
         else
-    if (objetoEquipado == "pipeta" && !objetoAtivo)
+    if (objetoEquipado == "pipeta" && !pipetaMao.activeSelf)
         {
+            microtuboMao.SetActive(false);
             pipetaMao.SetActive(true);
             objetoAtivo = true;
         }
