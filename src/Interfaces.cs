@@ -179,12 +179,13 @@ public class Interfaces : MonoBehaviour {
         }
     }
     /// <summary>
-    /// The centrifuge always takes over and becomes the owner even while another equipment panel is
-    /// open. Other equipment only opens the generic panel when nothing owns it, so the first one
-    /// shown wins until it is released.
+    /// The centrifuge always takes over: it closes the generic panel and becomes the owner even
+    /// while another machine owns it. Other equipment only opens the generic panel when nothing
+    /// owns it, so the first one shown wins until it is released.
     /// </summary>
     public void AtivarEquipamento(string nomeEquipamento) {
         if (nomeEquipamento.Equals ("Centrifuga")) {
+            equipamentos.SetActive (false);
             centrifuga.SetActive (true);
             this.nomeEquipamento = nomeEquipamento;
         } else if (this.nomeEquipamento.Equals (string.Empty)) {

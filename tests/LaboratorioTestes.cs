@@ -197,7 +197,7 @@ public class LaboratorioTestes
         i.AtivarEquipamento("Centrifuga");
         Assert.True(Ativo("Interfaces.centrifuga"));
         i.DesativarEquipamento("Vortex");
-        Assert.True(Ativo("Interfaces.equipamentos"));
+        Assert.False(Ativo("Interfaces.equipamentos"));
         i.DesativarEquipamento("Centrifuga");
         Assert.False(Ativo("Interfaces.centrifuga"));
         i.AtivarInterfaceEspectro(3, 1);
