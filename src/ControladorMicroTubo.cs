@@ -58,12 +58,12 @@ public class ControladorMicroTubo : MonoBehaviour
     /***
      * Converte um vetor para um texto.
      * 
-     * Precondi√ß√µes: Vetor (lista) n√£o nulo.
-     * Precondi√ß√µes: Vetor (lista) de elementos do tipo string.
+     * Precondições: Vetor (lista) não nulo.
+     * Precondições: Vetor (lista) de elementos do tipo string.
      * 
      * 
      * @parametro lista um vetor.
-     * @retorno a representa√ß√£o no formato string do vetor.
+     * @retorno a representação no formato string do vetor.
      */
     public string ArrayToString(System.Collections.ArrayList lista)
     {
@@ -86,7 +86,7 @@ public class ControladorMicroTubo : MonoBehaviour
     /***
      * Inicializa todos os objetos Microtubo.
      * 
-     * Precondi√ß√µes: N√£o nula.
+     * Precondições: Não nula.
      * 
      * @parametro microtubo um array de GameObjects.
      * @parametro microtuboMao um GameObject.
@@ -138,7 +138,7 @@ public class ControladorMicroTubo : MonoBehaviour
     }
 
     /***
-     * Fun√ß√£o para equipar os microtubos.
+     * Função para equipar os microtubos.
      */
     public void Equipar()
     {

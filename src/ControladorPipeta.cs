@@ -5,8 +5,8 @@ using UnityEngine;
  * Classe para controlar todos os objetos do tipo Pipeta
  * e Ponteira.
  *      
- * Crit√©rio extra:
- *      Propriedade:Volume vari√°vel (ponteira e pipeta).
+ * Critério extra:
+ *      Propriedade:Volume variável (ponteira e pipeta).
  */     
 public class ControladorPipeta : MonoBehaviour
 {
@@ -67,7 +67,7 @@ public class ControladorPipeta : MonoBehaviour
     }
     
     /***
-     * Fun√ß√£o para controlar a a√ß√£o de pipetar e injetar na interface.
+     * Função para controlar a ação de pipetar e injetar na interface.
      */
     public void InterfacePipetar()
     {
@@ -107,9 +107,9 @@ public class ControladorPipeta : MonoBehaviour
     }
 
     /***
-     * Fun√ß√£o para inicializar a classe.
+     * Função para inicializar a classe.
      * 
-     * Precondi√ß√µes: Todos os objetos devem ser v√°lidos.
+     * Precondições: Todos os objetos devem ser válidos.
      * 
      * @parametro ponteira um GameObject.
      * @parametro pipeta um GameObject.
@@ -143,7 +143,7 @@ public class ControladorPipeta : MonoBehaviour
     }
 
     /***
-     * Fun√ß√£o para controlar a ejeta√ß√£o e coloca√ß√£o da ponteira.
+     * Função para controlar a ejetação e colocação da ponteira.
      */
     public void VerificarDescartePonteira()
     {
@@ -201,7 +201,7 @@ public class ControladorPipeta : MonoBehaviour
     }
 
     /***
-    * Fun√ß√£o para equipar a pipeta.
+    * Função para equipar a pipeta.
     */
     public void EquipagemPipeta()
     {
@@ -260,7 +260,7 @@ public class ControladorPipeta : MonoBehaviour
     }
 
     /***
-     * Indica quando a pipeta est√° em contato e dentro do raio de extra√ß√£o.
+     * Indica quando a pipeta está em contato e dentro do raio de extração.
      * 
      * @retorno true caso a pipeta pode extrair.
      * 
@@ -279,7 +279,7 @@ public class ControladorPipeta : MonoBehaviour
     }
 
     /***
-     * Indica quando a pipeta est√° em contato e dentro do raio de inje√ß√£o.
+     * Indica quando a pipeta está em contato e dentro do raio de injeção.
      * 
      * @retorno true caso a pipeta pode injetar.
      */
@@ -302,7 +302,7 @@ public class ControladorPipeta : MonoBehaviour
     }
 
     /***
-     * Fun√ß√£o para solicitar processamento da extra√ß√£o.
+     * Função para solicitar processamento da extração.
      */
     public void Extracao()
     {
@@ -335,7 +335,7 @@ public class ControladorPipeta : MonoBehaviour
     }
 
     /***
-     * Fun√ß√£o para solicitar processamento da inje√ß√£o.
+     * Função para solicitar processamento da injeção.
      */
     public void Ejecao()
     {
@@ -345,7 +345,7 @@ public class ControladorPipeta : MonoBehaviour
     }
 
     /***
-     * Informa a necessidade de extra√ß√£o de solu√ß√£o por parte da pipeta.
+     * Informa a necessidade de extração de solução por parte da pipeta.
      */
     public void SetPodeExtrair(bool podeExtrair)
     {
@@ -353,7 +353,7 @@ public class ControladorPipeta : MonoBehaviour
     }
 
     /***
-     * Informa a necessidade de inje√ß√£o de solu√ß√£o por parte da pipeta.
+     * Informa a necessidade de injeção de solução por parte da pipeta.
      */
     public void SetPodeEjetar(bool podeEjetar)
     {
@@ -361,11 +361,11 @@ public class ControladorPipeta : MonoBehaviour
     }
 
     /***
-     * Retorna o tipo de l√≠quido da pipeta.
+     * Retorna o tipo de líquido da pipeta.
      * 
-     * Precondi√ß√µes: Pipeta contem ponteira.
+     * Precondições: Pipeta contem ponteira.
      * 
-     * @retorno o tipo do l√≠quido da pipeta.
+     * @retorno o tipo do líquido da pipeta.
      */
     public string GetLiquido()
     {

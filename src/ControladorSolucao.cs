@@ -1,12 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
 /***
- * Classe para controlar todos os objetos do tipo Solu√ß√£o.
+ * Classe para controlar todos os objetos do tipo Solução.
  * 
- * Crit√©rios extra:
- *      Propriedade: Adi√ß√£o acidental
+ * Critérios extra:
+ *      Propriedade: Adição acidental
  *      
- * O usu√°rio dever√° descrtar a solu√ß√£o quando injetar solu√ß√µes diferentes na mesma solu√ß√£o!
+ * O usuário deverá descrtar a solução quando injetar soluções diferentes na mesma solução!
  */
 public class ControladorSolucao : MonoBehaviour
 {  
@@ -39,7 +39,7 @@ public class ControladorSolucao : MonoBehaviour
     }
 
     /***
-     * Verificar se h√° algum objeto do tipo solu√ß√£o alvo da mira. 
+     * Verificar se há algum objeto do tipo solução alvo da mira. 
      */
     public void VerificarEhAlvo()
     {
@@ -96,9 +96,9 @@ public class ControladorSolucao : MonoBehaviour
     }
     
     /***
-     * Fun√ß√£o para inicializar a classe.
+     * Função para inicializar a classe.
      * 
-     * Precondi√ß√µes: Objeto v√°lido.
+     * Precondições: Objeto válido.
      * 
      * @parametro objetoSolucao um array de GameObjects.
      */
@@ -118,11 +118,11 @@ public class ControladorSolucao : MonoBehaviour
     }
 
     /***
-     * Fun√ß√£o para verificar se √© poss√≠vel extrair solu√ß√£o,
-     * A extra√ß√£o leva em conta se h√° alvo, se possui solu√ß√£o
+     * Função para verificar se é possível extrair solução,
+     * A extração leva em conta se há alvo, se possui solução
      * e se a pipeta possui ponteira.
      * 
-     * @retorno true caso seja poss√≠vel extrair solu√ß√£o.
+     * @retorno true caso seja possível extrair solução.
      */
     public bool VerificarExtracao()
     {
@@ -141,11 +141,11 @@ public class ControladorSolucao : MonoBehaviour
     }
 
     /***
-     * Fun√ß√£o para verificar se √© poss√≠vel injetar solu√ß√£o,
-     * A inje√ß√£o leva em conta se h√° alvo, se a capacidade est√° cheia
+     * Função para verificar se é possível injetar solução,
+     * A injeção leva em conta se há alvo, se a capacidade está cheia
      * e se a pipeta possui ponteira.
      * 
-     * @retorno true caso seja poss√≠vel injetar solu√ß√£o.
+     * @retorno true caso seja possível injetar solução.
      */
     public bool VerificarInjecao()
     {
@@ -162,14 +162,14 @@ public class ControladorSolucao : MonoBehaviour
         return false;
     }
     /***
-     * Fun√ß√£o para solicitar extra√ß√£o na solu√ß√£o.
+     * Função para solicitar extração na solução.
      */
     public void Extrair()
     {
         solucao[indexManipulacao].Extrair();
     }
     /***
-     * Fun√ß√£o para solicitar inje√ß√£o na solu√ß√£o.
+     * Função para solicitar injeção na solução.
      */
     public void Injetar()
     {
@@ -205,9 +205,9 @@ public class ControladorSolucao : MonoBehaviour
     }
 
     /***
-     * Verifica se h√° algum solu√ß√£o contaminada.
+     * Verifica se há algum solução contaminada.
      * 
-     * @retorn√£o O indice da solu√ß√£o contaminada, caso exista, -1 caso contr√°rio.
+     * @retornão O indice da solução contaminada, caso exista, -1 caso contrário.
      */
     public int VerificarContaminacao()
     {

@@ -28,9 +28,9 @@ public class ControladorSwab : MonoBehaviour
     }
 
     /***
-     * Fun√ß√£o para inicializar a classe.
+     * Função para inicializar a classe.
      * 
-     * Precondi√ß√µes: GameObjects v√°lidos.
+     * Precondições: GameObjects válidos.
      * 
      * @parametro swabMesa um GameObject.
      * @parametro swabAlgodaoMesa um GameObject.
@@ -58,7 +58,7 @@ public class ControladorSwab : MonoBehaviour
     }
 
     /**
-     * Fun√ß√£o para equipar o swab.
+     * Função para equipar o swab.
      */
     public void Equipar()
     {
@@ -139,7 +139,7 @@ public class ControladorSwab : MonoBehaviour
     }
 
     /***
-     * Indica a necesidade de ejetar o swab para realizar alguma a√ß√£o.
+     * Indica a necesidade de ejetar o swab para realizar alguma ação.
      */
     public bool VerificarEjecao()
     {
@@ -153,14 +153,14 @@ public class ControladorSwab : MonoBehaviour
     }
 
     /***
-     * Seta a necessidade de ejetar o swab para realizar alguma a√ß√£o.
+     * Seta a necessidade de ejetar o swab para realizar alguma ação.
      */
     public void SetPodeEjetar(bool podeEjetar)
     {
         this.podeEjetar = podeEjetar;
     }
     /***
-     * Solicita a a√ß√£o de ejetar swab.
+     * Solicita a ação de ejetar swab.
      */
     private void Ejetar()
     {

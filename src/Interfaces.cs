@@ -313,7 +313,7 @@ public class Interfaces : MonoBehaviour {
     }
 
     /// <summary>
-    /// indice is 1-based: 2 colours imagensNumeros[1] green and whiteens the rest. -1, or any value
+    /// indice is 1-based: 2 colours imagensNumeros[1] green and whitens the rest. -1, or any value
     /// outside 1 to the array length, leaves all white.
     /// </summary>
     public void ColorirImagem(int indice) {
