@@ -135,7 +135,7 @@ public class ControladorPipeta : MonoBehaviour
         this.pipeta = objPipeta.AddComponent<Pipeta>();
         objPonteira.AddComponent<trigger>();
         objPortaPipeta.AddComponent<trigger>();
-        this.ponteira = (Ponteira)objPonteira.AddComponent<Ponteira>();
+        this.ponteira = objPonteira.AddComponent<Ponteira>();
         // The tip component is passed to the pipette before the pipette object is hidden.
         this.pipeta.InstanciarPonteira(this.ponteira);
         objPipeta.SetActive(false);

@@ -110,7 +110,7 @@ public class ControladorSolucao : MonoBehaviour
         this.solucao = new Solucao[objetoSolucao.Length];
         for (int i=0; i<this.objetoSolucao.Length; i++)
         {
-            this.solucao[i] = (Solucao)this.objetoSolucao[i].AddComponent<Solucao>();
+            this.solucao[i] = this.objetoSolucao[i].AddComponent<Solucao>();
             this.objetoSolucao[i].AddComponent<trigger>();
         }
         this.podeExtrair = false;

@@ -50,7 +50,7 @@ public class ControladorSwab : MonoBehaviour
         this.swabAlgodaoMesa = swabAlgodaoMesa;
         for (int i = 0; i < swabMesa.Length; i++)
         {
-            this.swab[i] = (Swab)this.swabMesa[i].AddComponent<Swab>();
+            this.swab[i] = this.swabMesa[i].AddComponent<Swab>();
             this.swabMesa[i].AddComponent<trigger>();
         }
         this.portaSwab.AddComponent<trigger>();
@@ -125,7 +125,7 @@ public class ControladorSwab : MonoBehaviour
                 }
                 else
                 {
-                    this.swabAlgodaoMesa[this.indexInteracao].gameObject.SetActive(true);
+                    this.swabAlgodaoMesa[this.indexInteracao].SetActive(true);
                 }
                 this.swab[this.indexInteracao].Desequipar();
                 this.indexInteracao = -1;

@@ -45,7 +45,7 @@ public class InterfacesMissao : MonoBehaviour
     {
         // Fraction from 0 to 1; 3 of 13 steps gives about 0.23. A total of zero gives NaN or
         // infinity.
-        barraCheia.fillAmount = ((float) atual/ (float) total);
+        barraCheia.fillAmount = (float) atual / total;
     }
 
     public void Carregamento()

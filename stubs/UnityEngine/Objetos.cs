@@ -40,8 +40,6 @@ namespace UnityEngine
             Cena.objetos.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
-
         public void SetActive(bool value)
         {
             activeSelf = value;
