@@ -25,13 +25,6 @@ public class BancoTexturas : MonoBehaviour
     }
     public void RetornaTexturaPadrao(GameObject objeto)
     {
-        // nome is computed but never read below; names shorter than 9 characters just skip the
-        // Substring.
-        string nome = string.Empty;
-        if(objeto.name.Length >= 9)
-        {
-            nome = objeto.name.Substring(0, 9);
-        }
         // A name containing liquido takes precedence; ponteira must match exactly.
         if (objeto.name.Contains("liquido"))
         {

@@ -185,11 +185,10 @@ public class MicroTubo : Consumiveis
         return this.conteudo;
     }
     /// <summary>
-    /// Both branches append, so duplicates are always logged; jaContem does not change the result.
+    /// Both branches append, so duplicates are always logged.
     /// </summary>
     public void AddSequencia(string info)
     {
-        bool jaContem = this.PesquisarNaSequencia(info);
         if (info.Equals("Ponteira"))
         {
             this.sequenciaTotal.Add(info);
