@@ -384,6 +384,6 @@ public class ControladorPipeta : MonoBehaviour
 
     public bool GetEstaContaminada()
     {
-        return pipeta.GetPonteira().GetEstaContamidada();
+        return pipeta.GetPonteira().GetEstaContaminada();
     }
 }

@@ -100,12 +100,12 @@ public class Item : MonoBehaviour
         }
         // Holds the index of the last item under the cursor this frame, or -1 when none is, which
         // hides the description panels.
-        int vivo = -1;
+        int indiceAlvo = -1;
         for (int i = 0; i < 14; i++)
         {
             if (itens[i].GetComponent<trigger>().getAlvo())
             {
-                vivo = i;
+                indiceAlvo = i;
                 if (Input.GetMouseButtonUp(0))
                 {
                     // Names are lowercased before the duplicate check, so the same object is
@@ -127,21 +127,21 @@ public class Item : MonoBehaviour
             }
         }
 
-        if (vivo != -1)
+        if (indiceAlvo != -1)
         {
             painelBotao.SetActive(true);
             painelDescricao.SetActive(true);
-            if (itens[vivo].name.ToUpper() == "UNHA")
+            if (itens[indiceAlvo].name.ToUpper() == "UNHA")
             {
                 textoTitulo.text = "Fio de Cabelo da Unha";
             }
-            else if (itens[vivo].name.ToUpper() == "FACA")
+            else if (itens[indiceAlvo].name.ToUpper() == "FACA")
             {
                 textoTitulo.text = "Sangue na Faca";
             }
             else
             {
-                textoTitulo.text = itens[vivo].name.ToUpper();
+                textoTitulo.text = itens[indiceAlvo].name.ToUpper();
             }
         }
         else

@@ -70,9 +70,9 @@ public class MicroTubo : Consumiveis
         {
             return ret;
         }
-        for (int i2 = 0; i2 < this.sequenciaTotal.Count; i2++)
+        for (int i = 0; i < this.sequenciaTotal.Count; i++)
         {
-            ret += this.sequenciaTotal[i2];
+            ret += this.sequenciaTotal[i];
             ret += "/";
         }
 

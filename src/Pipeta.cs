@@ -49,7 +49,7 @@ public class Pipeta : Consumiveis
 	}
 	public bool GetEstaContaminada()
 	{
-		return this.objPonteira.GetEstaContamidada ();
+		return this.objPonteira.GetEstaContaminada ();
 	}
 	/// <summary>
 	/// Ejecting resets the same tip object, which AcoplarPonteira later reuses as a fresh tip.

@@ -64,7 +64,7 @@ public class Ponteira : Consumiveis
 		}
 
 	}
-	public bool GetEstaContamidada()
+	public bool GetEstaContaminada()
 	{
 		return this.estaContaminada;
 	}

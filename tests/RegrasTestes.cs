@@ -38,13 +38,13 @@ public class RegrasTestes
         ponteira.Extrair("sangue");
         Assert.True(ponteira.Injetar());
         ponteira.Extrair("sangue");
-        Assert.False(ponteira.GetEstaContamidada());
+        Assert.False(ponteira.GetEstaContaminada());
         ponteira.Injetar();
         ponteira.Extrair("liquidoAzul");
-        Assert.True(ponteira.GetEstaContamidada());
+        Assert.True(ponteira.GetEstaContaminada());
         ponteira.DesativarPonteira();
         ponteira.Extrair("liquidoAzul");
-        Assert.False(ponteira.GetEstaContamidada());
+        Assert.False(ponteira.GetEstaContaminada());
         Assert.True(ponteira.GetFoiUtilizada());
     }
 
