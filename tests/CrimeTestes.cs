@@ -5,7 +5,7 @@ using static Jogo;
 public class CrimeTestes
 {
     [Fact]
-    public void Job14_Evidencias()
+    public void Evidencias()
     {
         Abrir("Crime");
         Jogar("mira faca;quadros 1");
@@ -36,7 +36,7 @@ public class CrimeTestes
     }
 
     [Fact]
-    public void Job15_DialogoDoCrime()
+    public void DialogoDoCrime()
     {
         Abrir("Crime");
         Jogar("quadros 1");
@@ -54,7 +54,7 @@ public class CrimeTestes
     }
 
     [Fact]
-    public void Job16_MenuDoCrime()
+    public void MenuDoCrime()
     {
         Abrir("Crime");
         Jogar("tecla M;quadros 2");
@@ -84,7 +84,7 @@ public class CrimeTestes
     }
 
     [Fact]
-    public void Job17_SaidaDoCrime()
+    public void SaidaDoCrime()
     {
         Abrir("Crime");
         Jogar("tecla F2");

@@ -5,7 +5,7 @@ using static Jogo;
 public class DesfechoTestes
 {
     [Fact]
-    public void Job28_AbasDoDesfecho()
+    public void AbasDoDesfecho()
     {
         Abrir("Desfecho");
         Assert.True(Ativo("MenuDesfecho.solucao"));
@@ -21,7 +21,7 @@ public class DesfechoTestes
     }
 
     [Fact]
-    public void Job29_Suspeitos()
+    public void Suspeitos()
     {
         Abrir("Desfecho");
         Assert.True(Ativo("SuspeitosDesfecho.ian"));
@@ -33,7 +33,7 @@ public class DesfechoTestes
     }
 
     [Fact]
-    public void Job30_Acusacao()
+    public void Acusacao()
     {
         Abrir("Desfecho");
         Jogar("chama acusarIan SetAcusarErrado ian;quadros 1");

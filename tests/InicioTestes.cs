@@ -5,7 +5,7 @@ using static Jogo;
 public class InicioTestes
 {
     [Fact]
-    public void Job01_PaineisDoMenuEJogar()
+    public void PaineisDoMenuEJogar()
     {
         Abrir("Inicio");
         Jogar("chama Menu MostrarCenas");
@@ -25,7 +25,7 @@ public class InicioTestes
     }
 
     [Fact]
-    public void Job02_BotaoDoMenu()
+    public void BotaoDoMenu()
     {
         Abrir("Inicio");
         Jogar("chama botaoSair MudarCor");
@@ -37,7 +37,7 @@ public class InicioTestes
     }
 
     [Fact]
-    public void Job03_Carregamento()
+    public void Carregamento()
     {
         Abrir("Inicio");
         Jogar("chama progresso UpdateProgress 0.456");
@@ -49,7 +49,7 @@ public class InicioTestes
     }
 
     [Fact]
-    public void Job04_CursorLivreNoMenuENoDesfecho()
+    public void CursorLivreNoMenuENoDesfecho()
     {
         foreach (string cena in new[] { "Inicio", "Desfecho" })
         {

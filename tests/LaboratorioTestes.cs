@@ -30,7 +30,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job18_PipetaDoLaboratorio()
+    public void PipetaDoLaboratorio()
     {
         Abrir("Laboratorio");
         Jogar("mira portaPipeta;tecla E");
@@ -67,7 +67,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job19_MicrotubosDoLaboratorio()
+    public void MicrotubosDoLaboratorio()
     {
         Abrir("Laboratorio");
         Jogar("vai microtubo2;mira microtubo2;quadros 1");
@@ -103,7 +103,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job20_Reagentes()
+    public void Reagentes()
     {
         Abrir("Laboratorio");
         Jogar("vai solucao0;mira solucao0;quadros 1");
@@ -124,7 +124,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job21_Swabs()
+    public void Swabs()
     {
         Abrir("Laboratorio");
         Jogar("mira swab2;tecla E");
@@ -149,7 +149,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job22_TuboDeAmostra()
+    public void TuboDeAmostra()
     {
         Abrir("Laboratorio");
         Amostra amostra = S<Amostra>("amostra");
@@ -168,7 +168,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job23_PaineisDeInformacaoDoLaboratorio()
+    public void PaineisDeInformacaoDoLaboratorio()
     {
         Abrir("Laboratorio");
         Jogar("vai amostra;mira amostra;tecla I");
@@ -184,7 +184,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job24_PaineisDaTela()
+    public void PaineisDaTela()
     {
         Abrir("Laboratorio");
         Interfaces i = S<Interfaces>("UIControlador");
@@ -235,7 +235,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job25_MenuDoLaboratorio()
+    public void MenuDoLaboratorio()
     {
         Abrir("Laboratorio");
         Jogar("tecla M;quadros 2");
@@ -254,7 +254,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job26_DialogoEMissoesDoLaboratorio()
+    public void DialogoEMissoesDoLaboratorio()
     {
         Abrir("Laboratorio");
         Assert.StartsWith("Bem-vindo(a) ao Laboratório", Texto("Quest.textoNPC"));
@@ -289,7 +289,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job27_FimDoLaboratorio()
+    public void FimDoLaboratorio()
     {
         Abrir("Laboratorio");
         Jogar(pegarPipeta + ";" + sangueNoMicrotubo1 + ";vai portaPipeta;mira portaPipeta;tecla E;mira");
@@ -316,7 +316,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job31_Vidraria()
+    public void Vidraria()
     {
         Abrir("Laboratorio");
         Vidraria becker = S<Vidraria>("becker");
@@ -333,7 +333,7 @@ public class LaboratorioTestes
     }
 
     [Fact]
-    public void Job32_DescarteDePonteiras()
+    public void DescarteDePonteiras()
     {
         Abrir("Laboratorio");
         DescartePonteiras descarte = S<DescartePonteiras>("Lixeira");

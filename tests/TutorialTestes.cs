@@ -18,7 +18,7 @@ public class TutorialTestes
     }
 
     [Fact]
-    public void Job05_MissaoDeTreinamento()
+    public void MissaoDeTreinamento()
     {
         Abrir("Tutorial");
         // Q while Rosa talks counts only once she is done.
@@ -71,7 +71,7 @@ public class TutorialTestes
     }
 
     [Fact]
-    public void Job06_FalasDaRosa()
+    public void FalasDaRosa()
     {
         Abrir("Tutorial");
         Assert.StartsWith("Olá, seja bem vind@", Texto("Rosa.interfaceFala"));
@@ -101,7 +101,7 @@ public class TutorialTestes
     }
 
     [Fact]
-    public void Job07_Suportes()
+    public void Suportes()
     {
         Abrir("Tutorial");
         Jogar("mira PortaPipeta;tecla E;quadros 1");
@@ -125,7 +125,7 @@ public class TutorialTestes
     }
 
     [Fact]
-    public void Job08_Pipetagem()
+    public void Pipetagem()
     {
         Abrir("Tutorial");
         Jogar(pegarPipeta + ";toca ponteira Solucao;quadros 1");
@@ -167,7 +167,7 @@ public class TutorialTestes
     }
 
     [Fact]
-    public void Job09_TrocaDePonteira()
+    public void TrocaDePonteira()
     {
         Abrir("Tutorial");
         Jogar("toca ponteira Lixeira;quadros 1");
@@ -187,7 +187,7 @@ public class TutorialTestes
     }
 
     [Fact]
-    public void Job10_Termobloco()
+    public void Termobloco()
     {
         Abrir("Tutorial");
         Jogar("vai portaMicrotubo;mira portaMicrotubo;tecla E;mira termobloco;tecla E;quadros 1");
@@ -209,7 +209,7 @@ public class TutorialTestes
     }
 
     [Fact]
-    public void Job11_PaineisDeInformacao()
+    public void PaineisDeInformacao()
     {
         Abrir("Tutorial");
         Jogar("mira amostra;quadros 1");
@@ -236,7 +236,7 @@ public class TutorialTestes
     }
 
     [Fact]
-    public void Job12_SaidaDoTutorial()
+    public void SaidaDoTutorial()
     {
         Abrir("Tutorial");
         Jogar("tecla F1");
@@ -248,7 +248,7 @@ public class TutorialTestes
     }
 
     [Fact]
-    public void Job13_TravaDaCamera()
+    public void TravaDaCamera()
     {
         Abrir("Tutorial");
         Jogar("tecla Q");
